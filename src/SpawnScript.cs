@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class SpawnScript : MonoBehaviour {
+
+	public GameObject obj;
+	public GameObject player;
+	public float spawnMin = 1f;
+	public float spawnMax = 2f;
+    public int x = 60;
+
+    void FixedUpdate()
+    {
+        x = ((int)player.transform.position.x);
+
+        // The truncated x spawns on every step while it is a multiple of 28, including 0.
+        if (x % 28 == 0)
+        {
+            Instantiate(obj, transform.position, Quaternion.identity);
+        }
+    }
+}
