@@ -78,12 +78,12 @@ public static class Game
             spawner.player = player;
             spawner.obj = Box("Obstacle", 0, 0, 1, 1, "obstaculo", prefab: true);
 
-            Box("Top bound", 300, 4, 800, 1, "endTop");
-            Box("Bottom bound", 300, -4, 800, 1, "endBot");
+            Box("Top bound", 450, 4, 1000, 1, "endTop");
+            Box("Bottom bound", 450, -4, 1000, 1, "endBot");
             var trackPrefab = Box("Track", 0, 0, 1, 10, prefab: true);
             trackPrefab.AddComponent<ChangeScene>().obj = trackPrefab;
             Box("Track", 98, 0, 1, 10).AddComponent<ChangeScene>().obj = trackPrefab;
-            var destroyer = Box("Destroyer", 300, 0, 1, 10);
+            var destroyer = Box("Destroyer", 900, 0, 1, 10);
             if (scene == "Scene1") destroyer.AddComponent<Destroyer_8>().barraPontuacao = bar;
             else if (scene == "Scene2") destroyer.AddComponent<Destroyer_16>().barraPontuacao = bar;
             else destroyer.AddComponent<Destroyer_32>().barraPontuacao = bar;

@@ -73,7 +73,7 @@ public class Player : MonoBehaviour {
 				upKeyPressed = true;
 			}
 			//Move para baixo
-			if (Input.GetKey (KeyCode.DownArrow) || Input.GetKey (KeyCode.D))
+			if (Input.GetKey (KeyCode.DownArrow) || Input.GetKey (KeyCode.S))
 			{
 				downKeyPressed = true;
 			}
@@ -86,7 +86,7 @@ public class Player : MonoBehaviour {
 				upKeyPressed = true;
 			}
 			//Move para baixo
-			if (Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.D))
+			if (Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.S))
 			{
 				downKeyPressed = true;
 			}
@@ -99,7 +99,7 @@ public class Player : MonoBehaviour {
 				upKeyPressed = true;
 			}
 			//Move para baixo
-			if (Input.GetKeyDown(KeyCode.DownArrow) || Input.GetKey(KeyCode.D))
+			if (Input.GetKeyDown(KeyCode.DownArrow) || Input.GetKey(KeyCode.S))
 			{
 				downKeyPressed = true;
 			}

@@ -10,10 +10,11 @@ public class SpawnScript : MonoBehaviour {
 
     void FixedUpdate()
     {
+        int last = x;
         x = ((int)player.transform.position.x);
 
-        // The truncated x spawns on every step while it is a multiple of 28, including 0.
-        if (x % 28 == 0)
+        // The truncated x spawns once as it reaches a multiple of 28, including 0.
+        if (x % 28 == 0 && x != last)
         {
             Instantiate(obj, transform.position, Quaternion.identity);
         }

@@ -110,22 +110,22 @@ public class GameTests
     }
 
     [Fact]
-    public void Obstacles_appear_at_the_spawner_while_the_whole_x_is_a_multiple_of_28()
+    public void Obstacles_appear_once_at_the_spawner_as_the_whole_x_reaches_a_multiple_of_28()
     {
         Game.Start("Scene1");
         int Obstacles() => Engine.objects.Count(o => o.CompareTag("obstaculo"));
         Game.Play("");
         Game.Play("");
-        Assert.Equal(2, Obstacles());
-        Assert.Equal(0.2f, Find("Obstacle").transform.position.x, 3);
+        Assert.Equal(1, Obstacles());
+        Assert.Equal(0f, Find("Obstacle").transform.position.x, 3);
 
         var player = Find("Player").transform;
         player.position = new Vector3(2, 0);
         Game.Play("");
-        Assert.Equal(2, Obstacles());
+        Assert.Equal(1, Obstacles());
         player.position = new Vector3(27.9f, 0);
         Game.Play("");
-        Assert.Equal(3, Obstacles());
+        Assert.Equal(2, Obstacles());
     }
 
     [Fact]
@@ -145,7 +145,7 @@ public class GameTests
         {
             var bar = Find("Score bar").GetComponent<Slider>();
             var scene = Engine.scene;
-            for (int i = 0; i < 2000 && Engine.scene == scene; i++) Game.Play("");
+            for (int i = 0; i < 5000 && Engine.scene == scene; i++) Game.Play("");
             Assert.Equal((next, threshold), (Engine.scene, (int)bar.value));
         }
 
@@ -153,7 +153,7 @@ public class GameTests
         {
             Game.Start(scene);
             var player = Find("Player");
-            player.transform.position = new Vector3(299, 0);
+            player.transform.position = new Vector3(899, 0);
             Game.Play("");
             Assert.Equal(scene, Engine.scene);
             Assert.NotSame(player, Find("Player"));

@@ -26,7 +26,7 @@ namespace UnityEngine
         public static Quaternion identity => default;
     }
 
-    public enum KeyCode { UpArrow, DownArrow, W, D, Alpha0, Alpha1, Alpha2 }
+    public enum KeyCode { UpArrow, DownArrow, W, S, Alpha0, Alpha1, Alpha2 }
 
     public class RequireComponent : Attribute
     {
