@@ -11,7 +11,7 @@ public class PlayVideos : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        GetComponent<RawImage>().texture = movie as MovieTexture;
+        GetComponent<RawImage>().texture = movie;
         audio = GetComponent<AudioSource>();             
         // The movie's own soundtrack plays through the required AudioSource and starts together
         // with the video.

@@ -11,7 +11,7 @@ public class SpawnScript : MonoBehaviour {
     void FixedUpdate()
     {
         int last = x;
-        x = ((int)player.transform.position.x);
+        x = (int)player.transform.position.x;
 
         // The truncated x spawns once as it reaches a multiple of 28, including 0.
         if (x % 28 == 0 && x != last)

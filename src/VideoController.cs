@@ -10,7 +10,7 @@ public class VideoController : MonoBehaviour {
     void Start () {
 
         // Only video plays here, because this class never assigns a clip to the AudioSource.
-        GetComponent<RawImage>().texture = movie as MovieTexture;
+        GetComponent<RawImage>().texture = movie;
         movie.Play();
     }
     
